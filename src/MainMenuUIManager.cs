@@ -4,9 +4,15 @@ using UnityEngine.SceneManagement;
 public class MainMenuUIManager : MonoBehaviour
 {
 
+    // Every level's time limit in seconds, written here, in the first scene, before a level reads it.
+    public float levelTime = 60;
     private AudioSource clickSound;
     void Start()
     {
+        for (int level = 1; level <= 10; level++)
+        {
+            PlayerPrefs.SetFloat("level" + level + "Time", levelTime);
+        }
         clickSound = GameObject.Find("SoundManager").GetComponent<AudioSource>();
     }
     void Update()

@@ -31,4 +31,78 @@ public class GameTests
         foreach (var shown in new[] { "more apps", "rate us", "privacy policy", "icon hidden" })
             Assert.Contains(shown, log.ToString());
     }
+
+    [Fact]
+    public void LevelSelectShowsSavedUnlocksAndStartsTheChosenLevel()
+    {
+        PlayerPrefs.SetInt("Level2Lock", 1);
+        PlayerPrefs.SetInt("Level3Lock", 0);
+        Game.Start();
+        var screen = Game.Run("click Play");
+        Assert.Contains("| Level1 | Level2 | Level3Locked |", screen);
+        Assert.StartsWith("MainMenu", Game.Run("escape"));
+        Game.Run("click Play");
+        Assert.StartsWith("MainMenu", Game.Run("click Back"));
+        Game.Run("click Play");
+        Assert.StartsWith("LevelSelect", Game.Run("click Level3"));
+        Assert.StartsWith("MainGame", Game.Run("click Level2"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Currentlevel"));
+    }
+
+    [Fact]
+    public void ThievesDriveTheirPathsTheClockCountsDownAndChaseBustsOne()
+    {
+        Assert.Contains("| 0/2 |", Play(2));
+        var thief = GameObject.Find("ThiefCar").transform;
+        var start = thief.position;
+        Assert.Contains("Time: 0:5", Game.Run("wait 5"));
+        Assert.NotEqual(start, thief.position);
+        Assert.Contains("| 1/2 |", Game.Run("chase"));
+    }
+
+    [Fact]
+    public void BustingAllInTimeUnlocksTheNextLevelAndTimeOutFails()
+    {
+        PlayerPrefs.SetInt("Level2Lock", 0);
+        Play(1);
+        Assert.StartsWith("levelComplete", Game.Run("chase"));
+        Assert.Contains("Level2Lock 1", File.ReadAllText("playerprefs.txt"));
+        Play(1);
+        Assert.StartsWith("MainGame", Game.Run("wait 59"));
+        Assert.StartsWith("LevelFailed", Game.Run("wait 2"));
+    }
+
+    [Fact]
+    public void PauseFreezesTheGameUntilResumedAndItsButtonsReplayOrLeave()
+    {
+        Play(1);
+        var thief = GameObject.Find("ThiefCar").transform;
+        var paused = Game.Run("escape");
+        Assert.Contains("| Paused | Resume |", paused);
+        var position = thief.position;
+        Assert.Equal(paused, Game.Run("wait 5"));
+        Assert.Equal(position, thief.position);
+        Assert.Contains("Ad: interstitial", log.ToString());
+        Assert.DoesNotContain("Paused", Game.Run("click Resume"));
+        Assert.NotEqual(position, thief.position);
+        Game.Run("click Pause");
+        Assert.Contains("Time: 1:", Game.Run("click Replay"));
+        Assert.DoesNotContain("Time: 1:", Game.Run("wait 1"));
+        Game.Run("click Pause");
+        Assert.StartsWith("MainMenu", Game.Run("click Menu"));
+    }
+
+    [Fact]
+    public void ResultScreensLeadOnToTheNextLevelOrBack()
+    {
+        Play(1);
+        Game.Run("chase");
+        Assert.Contains("| 0/2 |", Game.Run("click Next"));
+        Game.Run("wait 61");
+        Assert.StartsWith("MainGame", Game.Run("click Replay"));
+        Game.Run("wait 61");
+        Game.Run("click MoreGames");
+        Assert.Contains("Ad: more apps", log.ToString());
+        Assert.StartsWith("MainMenu", Game.Run("click Menu"));
+    }
 }
