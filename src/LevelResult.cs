@@ -5,9 +5,9 @@ public class LevelResult : MonoBehaviour {
     public GameObject nextBtn;
     AudioSource clickSound;
     void Start () {
-        // Hides Next when the stored level is 10. On completion the game has already advanced this
-        // value by one.
-        if(PlayerPrefs.GetInt("Currentlevel").Equals(10)){
+        // Hides Next after the last level, 10: on completion the game has already advanced the stored
+        // level by one, to 11.
+        if(PlayerPrefs.GetInt("Currentlevel").Equals(11)){
             nextBtn.SetActive(false);
         }
         // The object is found by name and must exist when this scene starts.

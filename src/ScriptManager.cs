@@ -121,8 +121,8 @@ public class ScriptManager : MonoBehaviour
 	        }
 	        else{
 	
-	           // Seconds are not zero-padded, so 65.3 shows as "Time: 1:5".
-	           timerText.text = "Time: "+Mathf.Floor(time / 60) + ":"+ Mathf.Floor(time % 60);
+	           // Seconds are zero-padded to two digits, so 65.3 shows as "Time: 1:05".
+	           timerText.text = "Time: "+Mathf.Floor(time / 60) + ":"+ Mathf.Floor(time % 60).ToString("00");
 	            // Scaled deltaTime is 0 while paused, so the countdown freezes.
 	            time -= Time.deltaTime;
 	        }

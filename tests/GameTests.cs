@@ -105,4 +105,23 @@ public class GameTests
         Assert.Contains("Ad: more apps", log.ToString());
         Assert.StartsWith("MainMenu", Game.Run("click Menu"));
     }
+
+    [Fact]
+    public void EachLevelHasItsTimeLimitAndThieves()
+    {
+        var thieves = new[] { 1, 2, 1, 1, 2, 2, 3, 3, 3, 3 };
+        for (int level = 1; level <= 10; level++)
+            Assert.Contains("Time: 1:00 | 0/" + thieves[level - 1] + " |", Play(level));
+    }
+
+    [Fact]
+    public void NextHidesOnlyAfterTheLastLevel()
+    {
+        foreach (var level in new[] { 9, 10 })
+        {
+            Play(level);
+            for (int thief = 0; thief < 3; thief++) Game.Run("chase");
+            Assert.Equal(level < 10, Game.Run("").Contains("| Next |"));
+        }
+    }
 }
