@@ -24,6 +24,10 @@ public class LevelResult : MonoBehaviour {
 
     public void Replay(){
         clickSound.Play();
+        // After a completion the stored level was already advanced, so step back to replay it.
+        if(SceneManager.GetActiveScene().name.Equals("levelComplete")){
+            PlayerPrefs.SetInt("Currentlevel",PlayerPrefs.GetInt("Currentlevel")-1);
+        }
         SceneManager.LoadScene("MainGame");
     }
     public void MoreGames(){

@@ -97,6 +97,8 @@ public class GameTests
     {
         Play(1);
         Game.Run("chase");
+        Assert.Contains("| 0/1 |", Game.Run("click Replay"));
+        Game.Run("chase");
         Assert.Contains("| 0/2 |", Game.Run("click Next"));
         Game.Run("wait 61");
         Assert.StartsWith("MainGame", Game.Run("click Replay"));
